@@ -1,0 +1,104 @@
+// Stand-in for the Android platform, not Android itself: activities, and the host that starts
+// the one marked MainLauncher, reads user actions, one a line, from standard input and prints
+// the screen as text after start and after each action.
+using System;
+using System.Linq;
+using System.Reflection;
+using Android.Content;
+using Android.Content.Res;
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label, Icon, Theme;
+        public bool MainLauncher;
+    }
+
+    public class Activity : Context
+    {
+        internal View Content;
+        internal Menu Menu = new Menu();
+
+        public MenuInflater MenuInflater { get; } = new MenuInflater();
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+        public virtual void OnConfigurationChanged(Configuration newConfig) { }
+
+        public void SetContentView(int layoutResID) { Content = new LayoutInflater().Inflate(layoutResID, null, false); }
+        public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
+
+        /// <summary>What Android calls when it starts the activity.</summary>
+        internal void Start()
+        {
+            OnCreate(null);
+            OnPostCreate(null);
+            OnCreateOptionsMenu(Menu);
+        }
+    }
+
+    public static class Launcher
+    {
+        static Activity activity;
+
+        public static void Main()
+        {
+            Console.WriteLine(Start() + "\n");
+            for (string line; (line = Console.ReadLine()) != null;) Console.WriteLine(Act(line) + "\n");
+        }
+
+        /// <summary>Starts the app on a device whose clipboard is empty; returns the screen.</summary>
+        public static string Start()
+        {
+            var type = typeof(Launcher).Assembly.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            Res.R = type.Assembly.GetType(type.Namespace + ".Resource");
+            ClipboardManager.Clip = null;
+            activity = (Activity)Activator.CreateInstance(type);
+            activity.Start();
+            return Screen();
+        }
+
+        /// <summary>Does one user action: home, drawer N, pick ID N, tap ID or menu ID. Returns the
+        /// screen, or one line that says the action can't be done.</summary>
+        public static string Act(string line)
+        {
+            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            string action = words.FirstOrDefault();
+            int n = 0;
+            bool numbered = words.Length == (action == "pick" ? 3 : 2) && int.TryParse(words.Last(), out n);
+            var view = words.Length > 1 ? activity.Content.ShownViews().FirstOrDefault(v => v.Id != 0 && v.Id == Res.Id(words[1])) : null;
+            bool done = action switch
+            {
+                "home" => words.Length == 1 && Shown<Toolbar>()?.HomeEnabled == true
+                    && activity.OnOptionsItemSelected(new MenuItem { ItemId = Android.Resource.Id.Home }),
+                "drawer" => numbered && Shown<ListView>()?.Tap(n) == true,
+                "pick" => numbered && view is Spinner spinner && spinner.Pick(n),
+                "tap" => words.Length == 2 && view is Button button && button.PerformClick(),
+                "menu" => words.Length == 2 && activity.Menu.Items.FirstOrDefault(i => i.ItemId == Res.Id(words[1])) is IMenuItem item
+                    && activity.OnOptionsItemSelected(item),
+                _ => false
+            };
+            return done ? Screen() : "can't do: " + line;
+        }
+
+        static T Shown<T>() where T : View => activity.Content.ShownViews().OfType<T>().FirstOrDefault();
+
+        /// <summary>Each shown view that has an id and a text, then the toast, which shows once, and the clipboard.</summary>
+        static string Screen()
+        {
+            string toast = Toast.Last;
+            Toast.Last = null;
+            return string.Join("\n", activity.Content.ShownViews().Where(v => v.Id != 0 && v.Shows != null)
+                .Select(v => Res.Name("id", v.Id) + ": " + v.Shows)
+                .Append("toast: " + toast).Append("clipboard: " + ClipboardManager.Clip?.Text));
+        }
+    }
+}
