@@ -71,19 +71,15 @@ namespace Android.App
         public static string Act(string line)
         {
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            string action = words.FirstOrDefault();
-            int n = 0;
-            bool numbered = words.Length == (action == "pick" ? 3 : 2) && int.TryParse(words.Last(), out n);
+            int n = words.Length > 1 && int.TryParse(words.Last(), out int number) ? number : -1;
             var view = words.Length > 1 ? activity.Content.ShownViews().FirstOrDefault(v => v.Id != 0 && v.Id == Res.Id(words[1])) : null;
-            bool done = action switch
+            bool done = (words.FirstOrDefault(), words.Length) switch
             {
-                "home" => words.Length == 1 && Shown<Toolbar>()?.HomeEnabled == true
-                    && activity.OnOptionsItemSelected(new MenuItem { ItemId = Android.Resource.Id.Home }),
-                "drawer" => numbered && Shown<ListView>()?.Tap(n) == true,
-                "pick" => numbered && view is Spinner spinner && spinner.Pick(n),
-                "tap" => words.Length == 2 && view is Button button && button.PerformClick(),
-                "menu" => words.Length == 2 && activity.Menu.Items.FirstOrDefault(i => i.ItemId == Res.Id(words[1])) is IMenuItem item
-                    && activity.OnOptionsItemSelected(item),
+                ("home", 1) => Shown<Toolbar>()?.HomeEnabled == true && activity.OnOptionsItemSelected(new MenuItem { ItemId = Android.Resource.Id.Home }),
+                ("drawer", 2) => Shown<ListView>()?.Tap(n) == true,
+                ("pick", 3) => view is Spinner spinner && spinner.Pick(n),
+                ("tap", 2) => view is Button button && button.PerformClick(),
+                ("menu", 2) => activity.Menu.Items.FirstOrDefault(i => i.ItemId == Res.Id(words[1])) is IMenuItem item && activity.OnOptionsItemSelected(item),
                 _ => false
             };
             return done ? Screen() : "can't do: " + line;

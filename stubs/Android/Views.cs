@@ -34,12 +34,8 @@ namespace Android.Views
 
     public class LayoutInflater
     {
-        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
-        {
-            var view = Create(Res.Load("layout", resource, ".axml"));
-            if (attachToRoot) root.Children.Add(view);
-            return attachToRoot ? root : view;
-        }
+        /// <summary>The view is not attached to the root here.</summary>
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot) => Create(Res.Load("layout", resource, ".axml"));
 
         /// <summary>One view a tag, of the class that the tag's last name gives.</summary>
         static View Create(XElement e)

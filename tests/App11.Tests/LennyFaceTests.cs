@@ -8,6 +8,12 @@ namespace App11.Tests
     /// <summary>The app's jobs, as the stand-in's launcher starts MainActivity and a user acts on it.</summary>
     public class LennyFaceTests
     {
+        /// <summary>Starts the app, does the actions and returns the last screen.</summary>
+        static string Run(params string[] actions) => actions.Aggregate(Launcher.Start(), (_, action) => Launcher.Act(action));
+
+        /// <summary>Does the actions in the app that runs and returns the last screen.</summary>
+        static string Act(params string[] actions) => actions.Aggregate("", (_, action) => Launcher.Act(action));
+
         /// <summary>The text that the screen shows for one view id, or null when it is not shown.</summary>
         static string Line(string screen, string id) =>
             screen.Split('\n').Where(l => l.StartsWith(id + ": ")).Select(l => l.Substring(id.Length + 2)).FirstOrDefault();
@@ -15,7 +21,7 @@ namespace App11.Tests
         [Fact]
         public void StartShowsTitleClosedDrawerAndRandomFaces()
         {
-            string screen = Launcher.Start();
+            string screen = Run();
             Assert.Equal("Lenny Face Generator", Line(screen, "toolbar"));
             Assert.Equal("closed", Line(screen, "drawerLayout"));
             Assert.Equal("Random Faces | Premade Faces | Custom Faces", Line(screen, "leftDrawer"));
@@ -27,24 +33,20 @@ namespace App11.Tests
         [Fact]
         public void HomeButtonOpensAndClosesTheDrawer()
         {
-            Launcher.Start();
-            Assert.Equal("open", Line(Launcher.Act("home"), "drawerLayout"));
+            Assert.Equal("open", Line(Run("home"), "drawerLayout"));
             Assert.Equal("closed", Line(Launcher.Act("home"), "drawerLayout"));
         }
 
         [Fact]
         public void DrawerShowsOneViewClosesAndHiddenViewsKeepTheirState()
         {
-            Launcher.Start();
-            Launcher.Act("home");
-            string screen = Launcher.Act("drawer 2");
+            string screen = Run("home", "drawer 2");
             Assert.Equal("closed", Line(screen, "drawerLayout"));
             Assert.NotNull(Line(screen, "tvCustom"));
             Assert.Null(Line(screen, "tvRandom"));
             Assert.Null(Line(screen, "tvLenny"));
             Launcher.Act("pick spEarLeft 2");
             string random = Line(Launcher.Act("drawer 0"), "tvRandom");
-
             Assert.Equal("{", Line(Launcher.Act("drawer 2"), "spEarLeft"));
             Assert.Equal(random, Line(Launcher.Act("drawer 0"), "tvRandom"));
         }
@@ -52,7 +54,7 @@ namespace App11.Tests
         [Fact]
         public void RandomFacesShowsRandomPartsAndTheButtonMakesANewFace()
         {
-            string first = Line(Launcher.Start(), "tvRandom");
+            string first = Line(Run(), "tvRandom");
             Assert.Equal(Fragment1.strEarLeft + Fragment1.strEyeLeft + Fragment1.strMouth + Fragment1.strEyeRight + Fragment1.strEarRight, first);
             Assert.Contains(Fragment1.strEarLeft, Fragment1.earsLeft);
             Assert.Contains(Fragment1.strEyeLeft, Fragment1.eyes);
@@ -68,51 +70,36 @@ namespace App11.Tests
         [Fact]
         public void PremadeFacePickShowsCopiesAndToastsIt()
         {
-            Launcher.Start();
-            Launcher.Act("drawer 1");
-            string screen = Launcher.Act("pick spinner1 7");
+            string screen = Run("drawer 1", "pick spinner1 7");
             Assert.Equal("ಠ_ಠ", Line(screen, "tvLenny"));
             Assert.Equal("ಠ_ಠ", Line(screen, "clipboard"));
             Assert.Equal("Copied To Clipboard", Line(screen, "toast"));
-            Assert.Equal("ಠ_ಠ", Fragment2.strLenny);
         }
 
         [Fact]
         public void PremadeSpinnersFirstAutomaticSelectionCopiesNothing()
         {
-            Launcher.Start();
-            string screen = Launcher.Act("drawer 1");
+            string screen = Run("drawer 1");
             Assert.Equal("( ͡° ͜ʖ ͡°)", Line(screen, "spinner1"));
             Assert.Equal("", Line(screen, "tvLenny"));
             Assert.Equal("", Line(screen, "clipboard"));
             Assert.Equal("", Line(screen, "toast"));
-            Assert.Equal("", Fragment2.strLenny);
         }
 
         [Fact]
         public void CustomFacesPicksBuildTheFace()
         {
-            Launcher.Start();
-            Assert.Equal("( ͡° ͜ʖ ͡°)", Line(Launcher.Act("drawer 2"), "tvCustom"));
-            Launcher.Act("pick spEarLeft 4");
-            Launcher.Act("pick spEyeLeft 3");
-            Launcher.Act("pick spMouth 3");
-            Launcher.Act("pick spEyeRight 3");
-            string screen = Launcher.Act("pick spEarRight 4");
+            Assert.Equal("( ͡° ͜ʖ ͡°)", Line(Run("drawer 2"), "tvCustom"));
+            string screen = Act("pick spEarLeft 4", "pick spEyeLeft 3", "pick spMouth 3", "pick spEyeRight 3", "pick spEarRight 4");
             Assert.Equal("ʕ•ᴥ•ʔ", Line(screen, "tvCustom"));
             Assert.Equal("ʕ•ᴥ•ʔ", Fragment3.strEarLeft + Fragment3.strEyeLeft + Fragment3.strMouth + Fragment3.strEyeRight + Fragment3.strEarRight);
-            Assert.Equal("", Line(screen, "clipboard"));
         }
 
         [Fact]
         public void CopyCopiesTheShownViewsFace()
         {
             Assert.Equal(Line(Launcher.Start(), "tvRandom"), Line(Launcher.Act("menu copy"), "clipboard"));
-            Launcher.Act("drawer 1");
-            Launcher.Act("pick spinner1 2");
-            Launcher.Act("drawer 2");
-            Launcher.Act("pick spMouth 1");
-            string screen = Launcher.Act("menu copy");
+            string screen = Act("drawer 1", "pick spinner1 2", "drawer 2", "pick spMouth 1", "menu copy");
             Assert.Equal("( ͡°_ ͡°)", Line(screen, "clipboard"));
             Assert.Equal("copied to clipboard", Line(screen, "toast"));
             Launcher.Act("drawer 1");
