@@ -38,6 +38,27 @@ namespace App11
             public string Name { get; set; }
             public string Group { get; set; }
 }
+        public class Person
+        {
+            public string GroupName { get; set; }
+            public string IndexName { get; set; }
+            public int CalYear { get; set; }
+            public string SalesArea { get; set; }
+            public string SalesPerson { get; set; }
+            public int id { get; set; }
+        }
+        public class Sale
+        {
+            public int SalePersonId { get; set; }
+            public int id { get; set; }
+            public string Product { get; set; }
+            public int Income { get; set; }
+        }
+        public class SaleDetail
+        {
+            public int SaleId { get; set; }
+            public string Detail { get; set; }
+        }
         private async void Button_ClickAsync(object sender, RoutedEventArgs e)
         {
             // set datasource.
