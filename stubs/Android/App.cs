@@ -72,14 +72,15 @@ namespace Android.App
         {
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             int n = words.Length > 1 && int.TryParse(words.Last(), out int number) ? number : -1;
-            var view = words.Length > 1 ? activity.Content.ShownViews().FirstOrDefault(v => v.Id != 0 && v.Id == Res.Id(words[1])) : null;
+            int id = words.Length > 1 ? Res.Id(words[1]) : 0;
+            var view = activity.Content.ShownViews().FirstOrDefault(v => id != 0 && v.Id == id);
             bool done = (words.FirstOrDefault(), words.Length) switch
             {
                 ("home", 1) => Shown<Toolbar>()?.HomeEnabled == true && activity.OnOptionsItemSelected(new MenuItem { ItemId = Android.Resource.Id.Home }),
                 ("drawer", 2) => Shown<ListView>()?.Tap(n) == true,
                 ("pick", 3) => view is Spinner spinner && spinner.Pick(n),
                 ("tap", 2) => view is Button button && button.PerformClick(),
-                ("menu", 2) => activity.Menu.Items.FirstOrDefault(i => i.ItemId == Res.Id(words[1])) is IMenuItem item && activity.OnOptionsItemSelected(item),
+                ("menu", 2) => activity.Menu.Items.FirstOrDefault(i => id != 0 && i.ItemId == id) is IMenuItem item && activity.OnOptionsItemSelected(item),
                 _ => false
             };
             return done ? Screen() : "can't do: " + line;
