@@ -1,4 +1,3 @@
-// The app's resource ids, kept beside Resources/ as a Xamarin build keeps them.
 namespace App11
 {
 	public partial class Resource

@@ -11,7 +11,6 @@ namespace Android.Content
 
     public class ClipboardManager
     {
-        /// <summary>One clipboard for the whole device.</summary>
         internal static ClipData Clip;
 
         public ClipData PrimaryClip { get => Clip; set => Clip = value; }

@@ -34,7 +34,6 @@ namespace Android.Views
 
     public class LayoutInflater
     {
-        /// <summary>The view is not attached to the root here.</summary>
         public View Inflate(int resource, ViewGroup root, bool attachToRoot) => Create(Res.Load("layout", resource, ".axml"));
 
         /// <summary>One view a tag, of the class that the tag's last name gives.</summary>
@@ -91,11 +90,7 @@ namespace Android.Views
 
         internal static string Name(string kind, int id) => Fields(kind).FirstOrDefault(f => (int)f.GetValue(null) == id)?.Name;
 
-        internal static XElement Load(string kind, int id, string extension)
-        {
-            string path = Path.Combine(AppContext.BaseDirectory, "Resources", kind, Name(kind, id) + extension);
-            if (!File.Exists(path)) throw new FileNotFoundException("Resource not found: " + kind + " " + id, path);
-            return XElement.Load(path);
-        }
+        internal static XElement Load(string kind, int id, string extension) =>
+            XElement.Load(Path.Combine(AppContext.BaseDirectory, "Resources", kind, Name(kind, id) + extension));
     }
 }
