@@ -78,7 +78,16 @@ namespace App11
 
 
             // All three fragments are created once and kept for the activity's lifetime; switching
-            // views only shows and hides them, so each view keeps its state while hidden.
+            // views only shows and hides them, so each view keeps its state while hidden. When the
+            // activity is recreated, the fragment manager has restored them.
+            if (bundle != null)
+            {
+                mFragment1 = (Fragment1)SupportFragmentManager.FindFragmentByTag("Fragment1");
+                mFragment2 = (Fragment2)SupportFragmentManager.FindFragmentByTag("Fragment2");
+                mFragment3 = (Fragment3)SupportFragmentManager.FindFragmentByTag("Fragment3");
+                intFrag = mFragment2.IsHidden ? (mFragment3.IsHidden ? 1 : 3) : 2;
+                return;
+            }
             mFragment1 = new Fragment1();
             mFragment2 = new Fragment2();
             mFragment3 = new Fragment3();

@@ -1,12 +1,13 @@
-// Stand-in for the Android platform, not Android itself: activities, and the host that starts
-// the one marked MainLauncher, reads user actions, one a line, from standard input and prints
-// the screen as text after start and after each action.
+// Stand-in for the Android platform, not Android itself: activities, and the launcher that
+// starts the app and does the user's actions.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.Content;
 using Android.Content.Res;
 using Android.OS;
+using Android.Support.V4.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -24,6 +25,7 @@ namespace Android.App
     {
         internal View Content;
         internal Menu Menu = new Menu();
+        internal List<Fragment> Fragments = new List<Fragment>();
 
         public MenuInflater MenuInflater { get; } = new MenuInflater();
 
@@ -36,11 +38,15 @@ namespace Android.App
         public void SetContentView(int layoutResID) { Content = new LayoutInflater().Inflate(layoutResID, null, false); }
         public T FindViewById<T>(int id) where T : View => Content.FindViewById<T>(id);
 
-        /// <summary>What Android calls when it starts the activity.</summary>
-        internal void Start()
+        /// <summary>What Android calls when it starts the activity, or recreates it in place of the
+        /// old one, whose fragments come back as new ones.</summary>
+        internal void Start(Activity old = null)
         {
-            OnCreate(null);
-            OnPostCreate(null);
+            var bundle = old == null ? null : new Bundle();
+            Fragments = old?.Fragments.Select(f => f.Restore()).ToList() ?? Fragments;
+            OnCreate(bundle);
+            Fragments.Where(f => f.View == null).ToList().ForEach(f => f.CreateView(this));
+            OnPostCreate(bundle);
             OnCreateOptionsMenu(Menu);
         }
     }
@@ -66,7 +72,7 @@ namespace Android.App
             return Screen();
         }
 
-        /// <summary>Does one user action: home, drawer N, pick ID N, tap ID or menu ID. Returns the
+        /// <summary>Does one user action: home, drawer N, pick ID N, tap ID, menu ID or rotate. Returns the
         /// screen, or one line that says the action can't be done.</summary>
         public static string Act(string line)
         {
@@ -80,17 +86,28 @@ namespace Android.App
                 ("drawer", 2) => Shown<ListView>()?.Tap(n) == true,
                 ("pick", 3) => view is Spinner spinner && spinner.Pick(n),
                 ("tap", 2) => view is Button button && button.PerformClick(),
+                ("rotate", 1) => Rotate(),
                 ("menu", 2) => activity.Menu.Items.FirstOrDefault(i => id != 0 && i.ItemId == id) is IMenuItem item && activity.OnOptionsItemSelected(item),
                 _ => false
             };
             return done ? Screen() : "can't do: " + line;
         }
 
+        static bool Rotate()
+        {
+            var old = activity;
+            activity = (Activity)Activator.CreateInstance(old.GetType());
+            activity.Start(old);
+            return true;
+        }
+
         static T Shown<T>() where T : View => activity.Content.ShownViews().OfType<T>().FirstOrDefault();
 
-        /// <summary>Each shown view that has an id and a text, then the toast, which shows once, and the clipboard.</summary>
+        /// <summary>Lays out the shown spinners, as Android does before it draws; then each shown
+        /// view that has an id and a text, the toast, which shows once, and the clipboard.</summary>
         static string Screen()
         {
+            foreach (var spinner in activity.Content.ShownViews().OfType<Spinner>().ToList()) spinner.LayOut();
             string toast = Toast.Last;
             Toast.Last = null;
             return string.Join("\n", activity.Content.ShownViews().Where(v => v.Id != 0 && v.Shows != null)

@@ -11,7 +11,6 @@ using Android.Support.V4.App;
 using Android.Support.V4.Widget;
 using Android.Support.V7.Widget;
 using Android.Views;
-using Android.Widget;
 
 namespace Android.Support.V7.App
 {
@@ -29,11 +28,9 @@ namespace Android.Support.V7.App
 
         public string Title { get => Toolbar.Title; set => Toolbar.Title = value; }
         public void SetHomeButtonEnabled(bool enabled) { Toolbar.HomeEnabled = enabled; }
-        /// <summary>The up indicator is not drawn here.</summary>
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { }
     }
 
-    /// <summary>It draws no indicator here: it only opens and closes the drawer.</summary>
     public class ActionBarDrawerToggle : DrawerLayout.IDrawerListener
     {
         readonly DrawerLayout drawerLayout;
@@ -72,7 +69,6 @@ namespace Android.Support.V4.Widget
         internal bool Open;
         internal override string Shows => Open ? "open" : "closed";
 
-        /// <summary>A listener draws the drawer's indicator, which is not drawn here.</summary>
         public interface IDrawerListener { }
         public void AddDrawerListener(IDrawerListener listener) { }
         public void CloseDrawers() { Open = false; }
@@ -84,10 +80,31 @@ namespace Android.Support.V4.App
     public class Fragment
     {
         internal View View;
+        internal string Tag;
+        internal int ContainerId;
         public Context Context { get; internal set; }
+        public bool IsHidden { get; internal set; }
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+
+        internal void CreateView(Activity activity)
+        {
+            var container = activity.FindViewById<ViewGroup>(ContainerId);
+            Context = activity;
+            OnCreate(null);
+            View = OnCreateView(new LayoutInflater(), container, null);
+            View.Hidden = IsHidden;
+            container.Children.Add(View);
+        }
+
+        /// <summary>A new fragment like this one, as Android restores it.</summary>
+        internal Fragment Restore()
+        {
+            var fragment = (Fragment)Activator.CreateInstance(GetType());
+            (fragment.Tag, fragment.ContainerId, fragment.IsHidden) = (Tag, ContainerId, IsHidden);
+            return fragment;
+        }
     }
 
     public class FragmentManager
@@ -95,6 +112,7 @@ namespace Android.Support.V4.App
         internal Activity Activity;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction { Activity = Activity };
+        public Fragment FindFragmentByTag(string tag) => Activity.Fragments.FirstOrDefault(f => f.Tag == tag);
     }
 
     public class FragmentTransaction
@@ -102,21 +120,18 @@ namespace Android.Support.V4.App
         internal Activity Activity;
         readonly List<Action> steps = new List<Action>();
 
-        /// <summary>Creates the fragment's view into the container.</summary>
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
+            (fragment.ContainerId, fragment.Tag) = (containerViewId, tag);
             return Step(() =>
             {
-                var container = Activity.FindViewById<ViewGroup>(containerViewId);
-                fragment.Context = Activity;
-                fragment.OnCreate(null);
-                fragment.View = fragment.OnCreateView(new LayoutInflater(), container, null);
-                container.Children.Add(fragment.View);
+                Activity.Fragments.Add(fragment);
+                fragment.CreateView(Activity);
             });
         }
 
-        public FragmentTransaction Show(Fragment fragment) => Step(() => fragment.View.Hidden = false);
-        public FragmentTransaction Hide(Fragment fragment) => Step(() => fragment.View.Hidden = true);
+        public FragmentTransaction Show(Fragment fragment) => Step(() => fragment.View.Hidden = fragment.IsHidden = false);
+        public FragmentTransaction Hide(Fragment fragment) => Step(() => fragment.View.Hidden = fragment.IsHidden = true);
 
         FragmentTransaction Step(Action step)
         {
@@ -124,11 +139,6 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        /// <summary>Applies the steps, then lays out the shown views.</summary>
-        public void Commit()
-        {
-            steps.ForEach(step => step());
-            foreach (var spinner in Activity.Content.ShownViews().OfType<Spinner>().ToList()) spinner.LayOut();
-        }
+        public void Commit() => steps.ForEach(step => step());
     }
 }

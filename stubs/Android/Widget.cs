@@ -19,7 +19,6 @@ namespace Android.Widget
     {
         public event EventHandler Click;
 
-        /// <summary>A tap: true when a handler took it.</summary>
         internal bool PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
@@ -35,7 +34,6 @@ namespace Android.Widget
         internal readonly IList Items;
 
         public ArrayAdapter(Context context, int textViewResourceId, IList objects) { Items = objects; }
-        /// <summary>The drop-down list is not drawn here.</summary>
         public void SetDropDownViewResource(int resource) { }
     }
 
@@ -75,7 +73,6 @@ namespace Android.Widget
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         internal override string Shows => selected < 0 ? "" : GetItemAtPosition(selected).ToString();
 
-        /// <summary>As on Android, the first lay-out with an adapter selects the first item.</summary>
         internal void LayOut()
         {
             if (selected < 0 && Has(0)) Pick(0);
@@ -98,7 +95,6 @@ namespace Android.Widget
 
     public class Toast
     {
-        /// <summary>The text of the last toast shown.</summary>
         internal static string Last;
         readonly string text;
 

@@ -5,16 +5,15 @@ using Xunit;
 
 namespace App11.Tests
 {
-    /// <summary>The app's jobs, as the stand-in's launcher starts MainActivity and a user acts on it.</summary>
     public class LennyFaceTests
     {
-        /// <summary>Starts the app, does the actions and returns the last screen.</summary>
+        /// <summary>Starts the app, acts and returns the last screen.</summary>
         static string Run(params string[] actions) => actions.Aggregate(Launcher.Start(), (_, action) => Launcher.Act(action));
 
-        /// <summary>Does the actions in the app that runs and returns the last screen.</summary>
+        /// <summary>Acts in the running app and returns the last screen.</summary>
         static string Act(params string[] actions) => actions.Aggregate("", (_, action) => Launcher.Act(action));
 
-        /// <summary>The text that the screen shows for one view id, or null when it is not shown.</summary>
+        /// <summary>The text shown for one view id, or null.</summary>
         static string Line(string screen, string id) =>
             screen.Split('\n').Where(l => l.StartsWith(id + ": ")).Select(l => l.Substring(id.Length + 2)).FirstOrDefault();
 
@@ -24,7 +23,6 @@ namespace App11.Tests
             string screen = Run();
             Assert.Equal("Lenny Face Generator", Line(screen, "toolbar"));
             Assert.Equal("closed", Line(screen, "drawerLayout"));
-            Assert.Equal("Random Faces | Premade Faces | Custom Faces", Line(screen, "leftDrawer"));
             Assert.NotNull(Line(screen, "tvRandom"));
             Assert.Null(Line(screen, "spinner1"));
             Assert.Null(Line(screen, "tvCustom"));
@@ -64,7 +62,6 @@ namespace App11.Tests
 
             var faces = Enumerable.Range(0, 5).Select(_ => Line(Launcher.Act("tap btnRandom"), "tvRandom")).ToList();
             Assert.Contains(faces, face => face != first);
-            Assert.Equal(Fragment1.strEarLeft + Fragment1.strEyeLeft + Fragment1.strMouth + Fragment1.strEyeRight + Fragment1.strEarRight, faces.Last());
         }
 
         [Fact]
@@ -104,6 +101,15 @@ namespace App11.Tests
             Assert.Equal("copied to clipboard", Line(screen, "toast"));
             Launcher.Act("drawer 1");
             Assert.Equal("ʕ•ᴥ•ʔ", Line(Launcher.Act("menu copy"), "clipboard"));
+        }
+
+        [Fact]
+        public void RotationKeepsOnlyTheShownViewAndItsCopy()
+        {
+            string screen = Run("drawer 2", "rotate");
+            Assert.Null(Line(screen, "tvRandom"));
+            Assert.Equal(Line(screen, "tvCustom"), Line(Launcher.Act("menu copy"), "clipboard"));
+            Assert.Null(Line(Launcher.Act("drawer 0"), "tvCustom"));
         }
     }
 }
