@@ -28,8 +28,8 @@ namespace App11.Fragments {
 
             Spinner spinner = (Spinner)view.FindViewById(Resource.Id.spinner1);
             TextView text = view.FindViewById<TextView>(Resource.Id.tvLenny);
-            string[] taRTa = new string[]{ "( ͡° ͜ʖ ͡°)" , "¯\\_(ツ)_/¯" , "ʕ•ᴥ•ʔ" ,"( ͡°( ͡° ͜ʖ( ͡° ͜ʖ ͡°)ʖ ͡°) ͡°)","(▀̿Ĺ̯▀̿ ̿)","(ง ͠° ͟ل͜ ͡°)ง","༼ つ ◕_◕ ༽つ","ಠ_ಠ","(;´༎ຶД༎ຶ`)","(づ｡◕‿‿◕｡)づ","[̲̅$̲̅(̲̅5̲̅)̲̅$̲̅]","༼ つ ಥ_ಥ ༽つ","(͡ ͡° ͜ つ ͡͡°)","(ಥ﹏ಥ)","(ノಠ益ಠ)ノ彡┻━┻","[̲̅$̲̅(̲̅ ͡° ͜ʖ ͡°̲̅)̲̅$̲̅]","﴾͡๏̯͡๏﴿ O'RLY?","♪~ ᕕ(ᐛ)ᕗ","(☞ﾟヮﾟ)☞ ☜(ﾟヮﾟ☜)","╚(ಠ_ಠ)=┐","┻━┻ ︵ヽ(`Д´)ﾉ︵ ┻━┻"};
-            var adapter = new ArrayAdapter(Context, Resource.Layout.spinner_item, taRTa);
+            string[] faces = new string[]{ "( ͡° ͜ʖ ͡°)" , "¯\\_(ツ)_/¯" , "ʕ•ᴥ•ʔ" ,"( ͡°( ͡° ͜ʖ( ͡° ͜ʖ ͡°)ʖ ͡°) ͡°)","(▀̿Ĺ̯▀̿ ̿)","(ง ͠° ͟ل͜ ͡°)ง","༼ つ ◕_◕ ༽つ","ಠ_ಠ","(;´༎ຶД༎ຶ`)","(づ｡◕‿‿◕｡)づ","[̲̅$̲̅(̲̅5̲̅)̲̅$̲̅]","༼ つ ಥ_ಥ ༽つ","(͡ ͡° ͜ つ ͡͡°)","(ಥ﹏ಥ)","(ノಠ益ಠ)ノ彡┻━┻","[̲̅$̲̅(̲̅ ͡° ͜ʖ ͡°̲̅)̲̅$̲̅]","﴾͡๏̯͡๏﴿ O'RLY?","♪~ ᕕ(ᐛ)ᕗ","(☞ﾟヮﾟ)☞ ☜(ﾟヮﾟ☜)","╚(ಠ_ಠ)=┐","┻━┻ ︵ヽ(`Д´)ﾉ︵ ┻━┻"};
+            var adapter = new ArrayAdapter(Context, Resource.Layout.spinner_item, faces);
             adapter.SetDropDownViewResource(global::Android.Resource.Layout.SimpleSpinnerDropDownItem);
             spinner.Adapter = adapter;
 
