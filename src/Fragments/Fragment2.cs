@@ -26,7 +26,7 @@ namespace App11.Fragments {
             // This is captured by the handler below, so each created view keeps its own count.
             int intClick = 0;
 
-            Spinner spinner = (Spinner)view.FindViewById(Resource.Id.spinner1);
+            Spinner spinner = view.FindViewById<Spinner>(Resource.Id.spinner1);
             TextView text = view.FindViewById<TextView>(Resource.Id.tvLenny);
             string[] faces = new string[]{ "( ͡° ͜ʖ ͡°)" , "¯\\_(ツ)_/¯" , "ʕ•ᴥ•ʔ" ,"( ͡°( ͡° ͜ʖ( ͡° ͜ʖ ͡°)ʖ ͡°) ͡°)","(▀̿Ĺ̯▀̿ ̿)","(ง ͠° ͟ل͜ ͡°)ง","༼ つ ◕_◕ ༽つ","ಠ_ಠ","(;´༎ຶД༎ຶ`)","(づ｡◕‿‿◕｡)づ","[̲̅$̲̅(̲̅5̲̅)̲̅$̲̅]","༼ つ ಥ_ಥ ༽つ","(͡ ͡° ͜ つ ͡͡°)","(ಥ﹏ಥ)","(ノಠ益ಠ)ノ彡┻━┻","[̲̅$̲̅(̲̅ ͡° ͜ʖ ͡°̲̅)̲̅$̲̅]","﴾͡๏̯͡๏﴿ O'RLY?","♪~ ᕕ(ᐛ)ᕗ","(☞ﾟヮﾟ)☞ ☜(ﾟヮﾟ☜)","╚(ಠ_ಠ)=┐","┻━┻ ︵ヽ(`Д´)ﾉ︵ ┻━┻"};
             var adapter = new ArrayAdapter(Context, Resource.Layout.spinner_item, faces);
@@ -39,11 +39,9 @@ namespace App11.Fragments {
             // intClick counts events, so that first automatic pick is skipped: no copy, no toast,
             // and the text view is left as it was.
             spinner.ItemSelected += (sender, e) => {
-                spinner = (Spinner)sender;
                 if (intClick != 0) {
-                    string toast = string.Format("Copied To Clipboard", new object[] { });
                     text.Text = spinner.GetItemAtPosition(e.Position).ToString();
-                    Toast.MakeText(Context, toast, ToastLength.Long).Show();
+                    Toast.MakeText(Context, "Copied To Clipboard", ToastLength.Long).Show();
 
                     ClipboardManager clipboard = (ClipboardManager)Context.GetSystemService(Context.ClipboardService);
                     ClipData clip = ClipData.NewPlainText(" ", spinner.GetItemAtPosition(e.Position).ToString());
