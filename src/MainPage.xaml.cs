@@ -106,10 +106,9 @@ namespace App11
             await InkCanvas1.InkPresenter.StrokeContainer.SaveAsync(ms.AsOutputStream());
             byte[] bytearr = ms.ToArray();
 
-            var imgf = new C1.Xaml.FlexReport.ImageField();
             // The cast yields null if "Field1" is not an ImageField, and the next line would then
-            // throw; the object made on the line above is discarded.
-            imgf = rpt.Fields["Field1"] as C1.Xaml.FlexReport.ImageField;
+            // throw.
+            var imgf = rpt.Fields["Field1"] as C1.Xaml.FlexReport.ImageField;
             imgf.Picture = bytearr;
 
             // render to pdf
